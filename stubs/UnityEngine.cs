@@ -83,7 +83,7 @@ namespace UnityEngine {
         }
 
         internal IEnumerable<MonoBehaviour> Behaviours() {
-            return components.OfType<MonoBehaviour>().ToList();
+            return components.OfType<MonoBehaviour>();
         }
     }
 
@@ -246,7 +246,7 @@ namespace UnityEngine {
         }
 
         static List<MonoBehaviour> Behaviours() {
-            return objects.ToList().SelectMany(o => o.Behaviours()).ToList();
+            return objects.SelectMany(o => o.Behaviours()).ToList();
         }
     }
 }
