@@ -49,14 +49,14 @@ public static class Program {
         string[] words = line.Trim().Split(' ', 2);
         string[] rest = words.Length > 1 ? words[1].Split(' ', 2) : new string[] { string.Empty };
         string value = rest.Length > 1 ? rest[1] : null;
-        FieldInfo flag = flagOwners.Select(t => t.GetField(rest[0], BindingFlags.Public | BindingFlags.Static)).FirstOrDefault(f => f != null);
+        FieldInfo flag = words[0] != "set" ? null : flagOwners.Select(t => t.GetField(rest[0], BindingFlags.Public | BindingFlags.Static)).FirstOrDefault(f => f != null);
         if (words[0] == "click" && GameObject.Find("Canvas").GetComponent<CanvasController>().Receive(rest[0], value)) {
             Engine.RunFrame(frameTime);
         } else if (words[0] == "wait" && words.Length > 1) {
             for (int frame = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / frameTime); frame > 0; frame--) {
                 Engine.RunFrame(frameTime);
             }
-        } else if (words[0] == "set" && flag != null) {
+        } else if (flag != null) {
             flag.SetValue(null, Convert.ChangeType(value ?? string.Empty, flag.FieldType, CultureInfo.InvariantCulture));
         } else if (words[0] == "enter") {
             TouchEndTrigger("OnTriggerEnter");
