@@ -196,7 +196,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
     void Update() {
 
         //foot sound check
-        if (InvectorJoystick.playWalkingSoundCheck == true && !audioSource.isPlaying) {
+        if (InvectorJoystick.playWalkingSoundCheck == true && !sprintButtonCheck && !audioSource.isPlaying) {
             audioSource.clip = Resources.Load("foot") as AudioClip;
             audioSource.Play();
         }
@@ -209,7 +209,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
         }
 
         //sprint and holding breath sound check
-        if (InvectorJoystick.playWalkingSoundCheck == true) {
+        if (InvectorJoystick.playWalkingSoundCheck == true && sprintButtonCheck) {
             if (!audioSource.isPlaying) {
                 audioSource.clip = Resources.Load("breath") as AudioClip;
                 audioSource.Play();
