@@ -130,8 +130,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
         if (!GssAdSdk.TenlogixAds.tenlogixAdsSdk_initialized)
         {
             Screen.sleepTimeout = SleepTimeout.NeverSleep;
-            GssAdSdk.NetworkHandler aScreen = new GssAdSdk.NetworkHandler(this);
-            GssAdSdk.TenlogixAds.setConfig(false, "com.solsario.swat.army.training.school.game", "SWAT Army Training School Game", "1", aScreen, GssAdSdk.TenlogixAds.ScreenOrientation_Landscape);
+            GssAdSdk.TenlogixAds.setConfig(false, "com.solsario.swat.army.training.school.game", "SWAT Army Training School Game", "1", new GssAdSdk.NetworkHandler(this), GssAdSdk.TenlogixAds.ScreenOrientation_Landscape);
         }
 
         // Time.timeScale persists across scene loads, so each scene is unfrozen first and then
