@@ -29,7 +29,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
     private GameObject timeText;
 
 
-    private GameObject resumeButton123;
+    private GameObject pausePanelResumeButton;
 
     //All Action Buttons
     public GameObject[] actionButtons;
@@ -150,7 +150,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
 
             MoPubAds.hideBanner();
 
-            resumeButton123 = GameObject.Find("Resume");
+            pausePanelResumeButton = GameObject.Find("Resume");
             pausePanelText = GameObject.Find("PausePanelText");
             timeText = GameObject.Find("Time");
 
@@ -306,7 +306,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
             pauseMenuPanel.SetActive(true);
             pausePanelText.GetComponent<Text>().text = "Game Over";
             // Game over offers only Home or Restart, so Resume is hidden.
-            resumeButton123.SetActive(false);
+            pausePanelResumeButton.SetActive(false);
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
             strLevelName = SceneManager.GetActiveScene().name;
             // This inserts a space after the five letters of "Level", so "Level12" is logged as
