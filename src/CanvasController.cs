@@ -58,7 +58,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
 
     private string strLevelName = string.Empty;
 
-    private float minMax = 400f;
+    private float timeLimit = 400f;
     private float totalTime = 1f;
 
     private bool lerpcheck=false;
@@ -229,7 +229,7 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
                     // The countdown is 400 seconds minus time since load, which follows scaled
                     // time, so pauses do not count. At 150 s elapsed it shows "250 Sec". totalTime
                     // starts at 1 so this branch runs on the first frame.
-                    totalTime = minMax - Time.timeSinceLevelLoad;
+                    totalTime = timeLimit - Time.timeSinceLevelLoad;
                     timeText.GetComponent<Text>().text = totalTime.ToString("####") + " Sec";
                 } else {
                     totalTime = 0;
