@@ -144,7 +144,6 @@ public class CanvasController : GssAdSdk.GSSNetworkHandlerDelegate {
             SceneManager.GetActiveScene().name == "Level9" || SceneManager.GetActiveScene().name == "Level10" ||
             SceneManager.GetActiveScene().name == "Level11" || SceneManager.GetActiveScene().name == "Level12" ||
             SceneManager.GetActiveScene().name == "Level13" || SceneManager.GetActiveScene().name == "Level14" ||
-            SceneManager.GetActiveScene().name == "Level15" || SceneManager.GetActiveScene().name == "Level14" ||
             SceneManager.GetActiveScene().name == "Level15" || SceneManager.GetActiveScene().name == "Level16" ||
             SceneManager.GetActiveScene().name == "Level17" ) {
 
